@@ -17,11 +17,12 @@ public static class Host {
 		PlayerLoop.Load ("Menu");
 	}
 
-	// click NAME, type NAME TEXT, slide NAME VALUE, swipe DX, wait SECONDS
+	const string Usage = "commands: click NAME, type NAME TEXT, slide NAME VALUE, swipe DX, wait SECONDS";
+
 	public static void Run (string command) {
 		string[] words = command.Trim ().Split (' ', 3);
 		if (words.Length < 2) {
-			Console.WriteLine ("commands: click NAME, type NAME TEXT, slide NAME VALUE, swipe DX, wait SECONDS");
+			Console.WriteLine (Usage);
 			return;
 		}
 		string text = words.Length > 2 ? words[2] : "";
@@ -58,6 +59,10 @@ public static class Host {
 			int frames = (int)Math.Round (double.Parse (words[1], CultureInfo.InvariantCulture) / FrameStep);
 			for (int i = 0; i < frames; i++)
 				PlayerLoop.Frame (FrameStep);
+			break;
+
+		default:
+			Console.WriteLine (Usage);
 			break;
 		}
 	}
