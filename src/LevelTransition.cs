@@ -25,7 +25,8 @@ public class LevelTransition : MonoBehaviour {
 
 	void OnGUI()
 	{
-		if (bIsGoingToNextScene || !bFinishedFading) {
+		// OnGUI runs for several events a frame; the fade moves on the repaint event alone
+		if ((bIsGoingToNextScene || !bFinishedFading) && Event.current.type == EventType.Repaint) {
 			// Alpha moves by deltaTime/fadeDuration per frame; at 0.8 s a full fade takes 0.8
 			// seconds.
 			alpha += fadeDir / fadeDuration * Time.deltaTime;  
@@ -42,9 +43,11 @@ public class LevelTransition : MonoBehaviour {
 			// Fading is done once alpha is clamped to either end.
 			bFinishedFading = (alpha == 0 || alpha == 1);
 
-			// The scene only loads after the fade to full black completes.
-			if (bFinishedFading && bIsGoingToNextScene)
+			// The scene only loads after the fade to full black completes, and is requested once.
+			if (bFinishedFading && bIsGoingToNextScene && nextSceneStr != null) {
 				SceneManager.LoadScene (nextSceneStr);
+				nextSceneStr = null;
+			}
 		}
 	}
 	

@@ -72,10 +72,14 @@ public class JobTests {
 	public void J5_ASceneChangeFadesAndIgnoresRequestsDuringAFade () {
 		Play ("click InstructionsButton", "wait 1");
 		Assert.Equal ("Menu", Host.sceneName);
+		int loads = 0;
+		System.Action<string> build = PlayerLoop.buildScene;
+		PlayerLoop.buildScene = name => { loads++; build (name); };
 		Run ("click InstructionsButton", "wait 0.7", "click CustomButton");
 		Assert.Equal ("Menu", Host.sceneName);
 		Run ("wait 0.2");
 		Assert.Equal ("Instructions", Host.sceneName);
+		Assert.Equal (1, loads);
 	}
 
 	[Fact]

@@ -11,6 +11,14 @@ namespace UnityEngine {
 		}
 	}
 
+	public enum EventType { Layout, Repaint }
+
+	// The GUI event that OnGUI is being called for
+	public class Event {
+		public static Event current { get; internal set; }
+		public EventType type;
+	}
+
 	// A blank placeholder
 	public class Texture2D {
 		public Texture2D (int width, int height) {

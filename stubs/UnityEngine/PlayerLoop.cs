@@ -8,14 +8,14 @@ namespace UnityEngine {
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		// The host builds the named scene into objects
 		public static Action<string> buildScene;
-		internal static string sceneToLoad;
+		internal static readonly List<string> scenesToLoad = new List<string> ();
 
 		static readonly List<Coroutine> coroutines = new List<Coroutine> ();
 		static int frame;
 		static double time;
 
-		// One frame: Start for new behaviours, the host's input events, Update, due coroutines, OnGUI,
-		// then the scene that LoadScene asked for
+		// One frame: Start for new behaviours, the host's input events, Update, due coroutines, OnGUI for
+		// a layout and a repaint event, then each scene that LoadScene asked for
 		public static void Frame (float deltaTime, Action inputEvents = null) {
 			frame++;
 			time += deltaTime;
@@ -28,15 +28,18 @@ namespace UnityEngine {
 			foreach (Coroutine coroutine in coroutines.ToArray ())
 				if (coroutine.frame < frame && coroutine.resumeAt <= time)
 					Step (coroutine);
-			SendToActive ("OnGUI");
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint }) {
+				Event.current = new Event { type = type };
+				SendToActive ("OnGUI");
+			}
 
-			if (sceneToLoad != null)
-				Load (sceneToLoad);
+			foreach (string sceneName in scenesToLoad.ToArray ())
+				Load (sceneName);
 		}
 
 		// Ends the current scene and builds the named one
 		public static void Load (string sceneName) {
-			sceneToLoad = null;
+			scenesToLoad.Clear ();
 			foreach (GameObject obj in objects)
 				obj.destroyed = true;
 			objects.Clear ();
@@ -78,9 +81,9 @@ namespace UnityEngine {
 
 namespace UnityEngine.SceneManagement {
 	public static class SceneManager {
-		// The scene changes at the end of the frame
+		// The scene changes at the end of the frame, once for each request
 		public static void LoadScene (string sceneName) {
-			PlayerLoop.sceneToLoad = sceneName;
+			PlayerLoop.scenesToLoad.Add (sceneName);
 		}
 	}
 }
