@@ -23,7 +23,7 @@ public class JobTests {
 	internal static readonly string[] JobsRound = { "wait 1", "slide LengthBar 0", "click Jobs", "click StartButton", "wait 2" };
 
 	[Fact]
-	public void J1_TogglingACategoryLightsItAndCountsIt () {
+	public void TogglingACategoryLightsItAndCountsIt () {
 		Play ("wait 1");
 		Assert.Contains ("StartButton: \"Start\", not clickable", Host.Show ());
 		Run ("click Jobs");
@@ -36,7 +36,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J2_StartingPicksTheWordsOfTheToggledCategories () {
+	public void StartingPicksTheWordsOfTheToggledCategories () {
 		Play ("wait 1", "click Animals", "click Sports", "click StartButton");
 		Assert.Equal (new List<string> { "animals", "sports" }, GameStatus.Instance.currCategoryList);
 		Assert.Equal (16, GameStatus.Instance.currWordList.Count);
@@ -44,7 +44,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_J10_ACustomPhraseIsTheRoundsOnlyWordAndComesBackInARematch () {
+	public void ACustomPhraseIsTheRoundsOnlyWordAndComesBackInARematch () {
 		Play ("wait 1", "click CustomButton", "wait 2");
 		Assert.Contains ("StartButton: \"Start\", not clickable", Host.Show ());
 		Run ("type PhraseField Walking the dog");
@@ -62,14 +62,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J4_TheLengthBarSetsTheRoundsDuration () {
+	public void TheLengthBarSetsTheRoundsDuration () {
 		Play ("wait 1", "slide LengthBar 0.25");
 		Assert.Equal ("0min 45sec", TextOf ("LengthText"));
 		Assert.Equal (45, GameStatus.Instance.gameTimeDuration);
 	}
 
 	[Fact]
-	public void J5_ASceneChangeFadesAndIgnoresRequestsDuringAFade () {
+	public void ASceneChangeFadesAndIgnoresRequestsDuringAFade () {
 		Play ("click InstructionsButton", "wait 1");
 		Assert.Equal ("Menu", Host.sceneName);
 		int loads = 0;
@@ -83,7 +83,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_EachWordShowsOnceUntilTheWordsRunOut () {
+	public void EachWordShowsOnceUntilTheWordsRunOut () {
 		Play (JobsRound);
 		HashSet<string> shown = new HashSet<string> ();
 		for (int i = 0; i < 8; i++) {
@@ -101,7 +101,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_TheTimerCountsDownAndEndsTheRound () {
+	public void TheTimerCountsDownAndEndsTheRound () {
 		Play (JobsRound);
 		Assert.Matches (@"^Time: 2\d\.\d$", TextOf ("TimerText"));
 		Run ("wait 20");
@@ -112,7 +112,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J8_TheTickIsDrawnThenScoresOnce () {
+	public void TheTickIsDrawnThenScoresOnce () {
 		Play (JobsRound);
 		Run ("click GotItButton");
 		Assert.Contains ("TickLine: 2 points", Host.Show ());
@@ -129,7 +129,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J9_J10_TheSummaryShowsTheRoundAndARematchComparesWithIt () {
+	public void TheSummaryShowsTheRoundAndARematchComparesWithIt () {
 		Play (JobsRound);
 		string gotWord = TextOf ("GuessPhrase");
 		Run ("click GotItButton", "wait 1", "click PassButton", "wait 1", "click EndButton");
@@ -148,7 +148,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_SwipesAndButtonsTurnTheInstructionPages () {
+	public void SwipesAndButtonsTurnTheInstructionPages () {
 		Play ("wait 1", "click InstructionsButton", "wait 2");
 		Assert.Contains ("WordPage1:", Host.Show ());
 		Assert.Contains ("WordButton: \"Word\", colour 120,120,120", Host.Show ());
@@ -163,7 +163,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_APageTakesTheCanvasSizeWhenItStarts () {
+	public void APageTakesTheCanvasSizeWhenItStarts () {
 		Play ("wait 1", "click InstructionsButton", "wait 2", "swipe -200");
 		Rect page = GameObject.Find ("SettingsPage2").GetComponent<RectTransform> ().rect;
 		Assert.Equal (new[] { 1080f, 1920f }, new[] { page.width, page.height });
