@@ -14,7 +14,7 @@ public class Timer : MonoBehaviour {
 
 		prefixText = "Time: ";
 		// Uses the duration last set by the length scrollbar.
-		timeLeft = (float)GameStatus.Instance.gameTimeDuration;
+		timeLeft = GameStatus.Instance.gameTimeDuration;
 	}
 	
 	// Update is called once per frame
