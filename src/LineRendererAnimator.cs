@@ -14,7 +14,7 @@ public class LineRendererAnimator : MonoBehaviour {
 	/// <summary>
 	/// 0 idle, 1 drawing, 2 finished and waiting before reporting the result.
 	/// </summary>
-	int bAnimating;
+	int animationState;
 
 	WordRandomPicker wordScript;
 	public bool bCancelWord;
@@ -35,7 +35,7 @@ public class LineRendererAnimator : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (bAnimating == 1)
+		if (animationState == 1)
 		{
 			numLineVertsDrawn += NumLineVertsDrawnPerSec * Time.deltaTime;
 			// Once the progress reaches the vertex count, the drawing finishes and waits.
@@ -67,13 +67,13 @@ public class LineRendererAnimator : MonoBehaviour {
 	IEnumerator WaitToShowNextWord()
 	{
 		// Set right away so Update does not start the coroutine again during the wait.
-		bAnimating = 2;
+		animationState = 2;
 		numLineVertsDrawn = numLineVerts;
 		myLine.SetPosition (myLine.numPositions-1, savedLineVerts[myLine.numPositions-1]);
 
 		yield return new WaitForSeconds (0.25f);
 
-		bAnimating = 0;
+		animationState = 0;
 		myLine.numPositions = 1;
 		
 		if( bCancelWord )
@@ -85,8 +85,8 @@ public class LineRendererAnimator : MonoBehaviour {
 	public void StartAnimating()
 	{
 		// Ignored while a drawing is underway or waiting, preventing double submissions.
-		if (bAnimating == 0) {
-			bAnimating = 1;
+		if (animationState == 0) {
+			animationState = 1;
 			numLineVertsDrawn = 1;
 			myLine.numPositions = 1;
 		}
