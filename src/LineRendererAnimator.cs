@@ -55,10 +55,10 @@ public class LineRendererAnimator : MonoBehaviour {
 
 				// The fractional part of progress places the tip along the current segment, e.g.
 				// 2.4 puts it 40% of the way from vertex 1 to 2.
-				float deltaAngle = numLineVertsDrawn - ((int)numLineVertsDrawn);
+				float segmentFraction = numLineVertsDrawn - ((int)numLineVertsDrawn);
 				int indexToInterp = myLine.numPositions - 2;
 				Vector3 posToSet = savedLineVerts[indexToInterp] + 
-					(savedLineVerts[indexToInterp+1] - savedLineVerts[indexToInterp]) * deltaAngle;
+					(savedLineVerts[indexToInterp+1] - savedLineVerts[indexToInterp]) * segmentFraction;
 				myLine.SetPosition (indexToInterp+1, posToSet);
 			}
 		}
