@@ -130,7 +130,7 @@ public class InstructionSystem: MonoBehaviour {
 				// A swipe needs more than 80 pixels of horizontal travel; vertical travel is
 				// ignored.
 				if (System.Math.Abs (fingerStart.x - fingerEnd.x) > 80f) {
-					bool swipedRight = fingerEnd.x - fingerStart.x > 0 ? true : false;
+					bool swipedRight = fingerEnd.x - fingerStart.x > 0;
 					ShowNextInstruction (swipedRight);
 					swipedOnce = true;
 				}
